@@ -10,7 +10,7 @@ namespace Dalveria.LogClientApp.LocalObject
             {
                 webApiUrl = "https://localhost:7103/";
             }
-            return webApiUrl;
+            return Environment.GetEnvironmentVariable("LOGCLIENT_WEBAPIURL") ?? webApiUrl;
         }
     }
 }

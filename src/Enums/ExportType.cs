@@ -1,0 +1,7 @@
+namespace Dalveria.LogClientApp.Enums
+{
+    public enum ExportType
+    {
+        TXT
+    }
+}

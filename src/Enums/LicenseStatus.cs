@@ -1,0 +1,6 @@
+namespace Dalveria.LogClientApp.Enums
+{
+    public enum LicenseStatus
+    {
+    }
+}

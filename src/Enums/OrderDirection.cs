@@ -1,0 +1,8 @@
+namespace Dalveria.LogClientApp.Enums
+{
+    public enum OrderDirection
+    {
+        asc,
+        desc
+    }
+}
