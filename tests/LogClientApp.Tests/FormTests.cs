@@ -1,7 +1,11 @@
 using System.Reflection;
 using System.Windows.Forms;
+using Dalveria.LogClientApp.Enums;
+using Dalveria.LogClientApp.LocalObject;
 using Dalveria.LogClientApp.Properties;
+using Dalveria.LogClientApp.Service;
 using NUnit.Framework;
+using static Dalveria.LogClientApp.Tests.LogServiceSetup;
 
 namespace Dalveria.LogClientApp.Tests
 {
@@ -28,6 +32,61 @@ namespace Dalveria.LogClientApp.Tests
                 Assert.That(Find<TextBox>(form, "username").Text, Is.EqualTo("operator"));
                 Assert.That(Find<TextBox>(form, "password").Text, Is.EqualTo("secret"));
             }
+        }
+
+        private static Form1 SignedIn()
+        {
+            var form = new Form1();
+            form.Show();
+            Find<TextBox>(form, "username").Text = "demo";
+            Find<TextBox>(form, "password").Text = "demo123";
+            Find<Button>(form, "verifyuser").PerformClick();
+            Pump(() => Find<TextBox>(form, "verifyresult").Visible);
+            return form;
+        }
+
+        [Test]
+        public void SignIn_ListsTheActiveDevices()
+        {
+            using (var form = SignedIn())
+            {
+                Assert.That(Find<TextBox>(form, "verifyresult").Text, Is.EqualTo("Kullanıcı doğrulandı. Lütfen cihaz seçiniz."));
+                Assert.That(Find<ComboBox>(form, "devices").Items, Is.EqualTo(new[] { "FW01-Merkez ofis güvenlik duvarı", "FW02-Şube güvenlik duvarı" }));
+                Assert.That(Find<Button>(form, "checkLogFile").Visible, Is.True);
+            }
+        }
+
+        [Test]
+        public void SignIn_WithAWrongPassword_IsRefused()
+        {
+            var result = Await(new HttpService(GlobalVars.GetWebApiUrl(), "demo", "wrong", 0, WhiteLabelName.Dalveria).PostData("product/filter", new object()));
+            Assert.That(result.IsSuccessful, Is.False);
+            Assert.That(result.Description, Is.Not.Empty);
+        }
+
+        [Test]
+        public void Search_SizesTheChosenDaysFilesOnly()
+        {
+            Seal("FW02", "20261102", ("app.log", "first day\n"));
+            Seal("FW02", "20261103", ("app.log", "second day\n"), ("sys.log", "more\n"), ("web.log", "more\n"));
+            var size = Directory.GetFiles(Bucket("FW02"), "*20261102*").Sum(file => new FileInfo(file).Length);
+            using (var form = SignedIn())
+            {
+                Find<ComboBox>(form, "devices").SelectedIndex = 1;
+                Assert.That(Search(form, new DateTime(2026, 11, 2)), Is.EqualTo(Math.Round(size / 1024.0, 2) + " KB Boyutunda dosya bulundu"));
+                Assert.That(Find<Button>(form, "extractnowBtn").Visible, Is.True);
+                Assert.That(Search(form, new DateTime(2026, 11, 4)), Is.EqualTo("Bu güne ait log dosyası bulunamadı. Lütfen yeni bir tarih seçiniz."));
+            }
+        }
+
+        private static string Search(Form1 form, DateTime day)
+        {
+            var returnmsg = Find<TextBox>(form, "returnmsg");
+            returnmsg.Text = "";
+            Find<DateTimePicker>(form, "datepicker").Value = day;
+            Find<Button>(form, "checkLogFile").PerformClick();
+            Pump(() => returnmsg.Text != "");
+            return returnmsg.Text;
         }
 
         [Test]
