@@ -11,9 +11,9 @@ namespace Dalveria.LogClientApp.Tests
 {
     public class FormTests
     {
-        internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+        private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
-        internal static void Handle(Form1 form, string handler, EventArgs e) =>
+        private static void Handle(Form1 form, string handler, EventArgs e) =>
             typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e });
 
         [Test]
@@ -87,6 +87,52 @@ namespace Dalveria.LogClientApp.Tests
             Find<Button>(form, "checkLogFile").PerformClick();
             Pump(() => returnmsg.Text != "");
             return returnmsg.Text;
+        }
+
+        /// <summary>Clicks the button, then answers the dialog that it opens as a user would, and accepts it.</summary>
+        private static void ClickAndAnswer(Form1 form, string button, Action<Form> answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().Last();
+                if (dialog == form)
+                    return;
+                timer.Stop();
+                answer(dialog);
+                dialog.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            Find<Button>(form, button).PerformClick();
+        }
+
+        [Test]
+        public void ChooseKey_ShowsAndSavesThePath()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                ClickAndAnswer(form, "privateKeySrcBtn", dialog => dialog.ActiveControl.Text = KeyFile);
+                Assert.That(Find<TextBox>(form, "privateKeySrcTxt").Text, Is.EqualTo(KeyFile));
+                Assert.That(Settings.Default.privatesrc, Is.EqualTo(KeyFile));
+            }
+        }
+
+        [Test]
+        public void ChooseFolder_ShowsAndSavesThePath()
+        {
+            var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            using (var form = new Form1())
+            {
+                form.Show();
+                ClickAndAnswer(form, "destinationFolderBtn", dialog =>
+                {
+                    var tree = dialog.Controls.OfType<TreeView>().Single();
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == "Personal");
+                });
+                Assert.That(Find<TextBox>(form, "destinationFolderTxt").Text, Is.EqualTo(home));
+                Assert.That(Settings.Default.destinationfolder, Is.EqualTo(home));
+            }
         }
 
         [Test]
