@@ -17,10 +17,10 @@ namespace LogService
     public static class Device
     {
         /// <summary>
-        /// Writes the day's logs of device <paramref name="name"/> into bucket/yyyy/NAME: V2 parts
-        /// P_NAME_yyyyMMdd.txt.zst.enc (one a log file, zstd inside) and the V1 package NAME_yyyyMMdd.zip
-        /// (NAME_yyyyMMdd.sign, the SHA-256 of the inner NAME_yyyyMMdd.zip, which holds one LOG.enc a log file,
-        /// each a zip of that log file).
+        /// Writes the day's logs of device <paramref name="name"/> into bucket/yyyy/NAME: one V2 part
+        /// P_NAME_yyyyMMdd.txt.zst.enc per log file (its text, zstd-compressed, encrypted), and the V1 package
+        /// NAME_yyyyMMdd.zip, which holds NAME_yyyyMMdd.sign (the SHA-256 of the inner zip) and the inner
+        /// NAME_yyyyMMdd.zip with LOG.enc per log file (a zip of that log file, encrypted).
         /// </summary>
         public static void Seal(string dataFolder, string name, string day, string[] logFiles)
         {
