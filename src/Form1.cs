@@ -1,4 +1,5 @@
 using System.Security.Cryptography;
+using System.Text;
 using Newtonsoft.Json;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -100,7 +101,7 @@ namespace Dalveria.LogClientApp
                 Username = username.Text;
                 Password = password.Text;
                 Properties.Settings.Default.username = username.Text;
-                Properties.Settings.Default.password = password.Text;
+                Properties.Settings.Default.password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password.Text), null, DataProtectionScope.CurrentUser));
                 Settings.Default.Save();
                 var x = new Account();
                 x.Username = Username;
@@ -148,12 +149,12 @@ namespace Dalveria.LogClientApp
             loadingpic2.Visible = true;
             if (devices.Text != "")
             {
-                string prodip = devices.Text.Split("-").First();
+                string prodip = devices.Text;
                 var date = datepicker.Value.ToString("yyyy.MM.dd");
                 date = date.Replace(".", "");
                 var year = datepicker.Value.Year;
                 var baseReqObject = new PData();
-                baseReqObject = ProductList.data.Where(x => x.NAME == prodip).First();
+                baseReqObject = ProductList.data.Where(x => x.NAME + "-" + x.DESCRIPTION == prodip).First();
                 baseReqObject.BucketYear = year;
                 var httpService = new HttpService(GlobalVars.GetWebApiUrl(), Username, Password, 0, whiteLabel);
                 retVal = await httpService.PostData("files/getfilelist", baseReqObject);
@@ -419,7 +420,14 @@ namespace Dalveria.LogClientApp
             privateKeySrcTxt.Text = Properties.Settings.Default.privatesrc;
             destinationFolderTxt.Text = Properties.Settings.Default.destinationfolder;
             username.Text = Properties.Settings.Default.username;
-            password.Text = Settings.Default.password;
+            try
+            {
+                password.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Settings.Default.password), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                // nothing saved yet, or saved in plain text by an earlier version: the field stays empty
+            }
 
 
         }

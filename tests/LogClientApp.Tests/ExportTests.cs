@@ -69,12 +69,12 @@ namespace Dalveria.LogClientApp.Tests
         [Test]
         public void DownloadLink_OfASealedFile_ServesItsBytes()
         {
-            Seal("FW02", "20261108", ("app.log", "download me\n"));
-            var request = new FileDownloadRequest { FileName = "FW02_20261108.zip", ProductNameOnBucket = "FW02", BucketYear = 2026 };
+            Seal("FW-02", "20261108", ("app.log", "download me\n"));
+            var request = new FileDownloadRequest { FileName = "FW-02_20261108.zip", ProductNameOnBucket = "FW-02", BucketYear = 2026 };
             var link = Await(new HttpService(GlobalVars.GetWebApiUrl(), "demo", "demo123", 0, WhiteLabelName.Dalveria).PostData("files/getdownloadlink", request));
             Assert.That(link.IsSuccessful, Is.True);
             using (var client = new HttpClient())
-                Assert.That(Await(client.GetByteArrayAsync(link.Object.ToString())), Is.EqualTo(File.ReadAllBytes(Path.Combine(Bucket("FW02"), "FW02_20261108.zip"))));
+                Assert.That(Await(client.GetByteArrayAsync(link.Object.ToString())), Is.EqualTo(File.ReadAllBytes(Path.Combine(Bucket("FW-02"), "FW-02_20261108.zip"))));
         }
     }
 }

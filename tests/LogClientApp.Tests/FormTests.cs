@@ -30,7 +30,7 @@ namespace Dalveria.LogClientApp.Tests
                 Assert.That(Find<TextBox>(form, "privateKeySrcTxt").Text, Is.EqualTo("/keys/device.pem"));
                 Assert.That(Find<TextBox>(form, "destinationFolderTxt").Text, Is.EqualTo("/logs"));
                 Assert.That(Find<TextBox>(form, "username").Text, Is.EqualTo("operator"));
-                Assert.That(Find<TextBox>(form, "password").Text, Is.EqualTo("secret"));
+                Assert.That(Find<TextBox>(form, "password").Text, Is.Empty, "a password saved in plain text is not taken");
             }
         }
 
@@ -51,8 +51,14 @@ namespace Dalveria.LogClientApp.Tests
             using (var form = SignedIn())
             {
                 Assert.That(Find<TextBox>(form, "verifyresult").Text, Is.EqualTo("Kullanıcı doğrulandı. Lütfen cihaz seçiniz."));
-                Assert.That(Find<ComboBox>(form, "devices").Items, Is.EqualTo(new[] { "FW01-Merkez ofis güvenlik duvarı", "FW02-Şube güvenlik duvarı" }));
+                Assert.That(Find<ComboBox>(form, "devices").Items, Is.EqualTo(new[] { "FW01-Merkez ofis güvenlik duvarı", "FW-02-Şube güvenlik duvarı" }));
                 Assert.That(Find<Button>(form, "checkLogFile").Visible, Is.True);
+                Assert.That(Settings.Default.password, Does.Not.Contain("demo123"));
+            }
+            using (var again = new Form1())
+            {
+                again.Show();
+                Assert.That(Find<TextBox>(again, "password").Text, Is.EqualTo("demo123"));
             }
         }
 
@@ -67,9 +73,9 @@ namespace Dalveria.LogClientApp.Tests
         [Test]
         public void Search_SizesTheChosenDaysFilesOnly()
         {
-            Seal("FW02", "20261102", ("app.log", "first day\n"));
-            Seal("FW02", "20261103", ("app.log", "second day\n"), ("sys.log", "more\n"), ("web.log", "more\n"));
-            var size = Directory.GetFiles(Bucket("FW02"), "*20261102*").Sum(file => new FileInfo(file).Length);
+            Seal("FW-02", "20261102", ("app.log", "first day\n"));
+            Seal("FW-02", "20261103", ("app.log", "second day\n"), ("sys.log", "more\n"), ("web.log", "more\n"));
+            var size = Directory.GetFiles(Bucket("FW-02"), "*20261102*").Sum(file => new FileInfo(file).Length);
             using (var form = SignedIn())
             {
                 Find<ComboBox>(form, "devices").SelectedIndex = 1;
