@@ -26,7 +26,7 @@ namespace Dalveria.LogClientApp.Service
             _privateKeyFile = privateKeyFile;
             _destinationFolder = destinationFolder;
             _exportType = exportType;
-            _tempFolderName = "tmp" + DateTime.Now.ToString("yyyymmddHHMMss");
+            _tempFolderName = "tmp" + DateTime.Now.ToString("yyyyMMddHHmmss");
             _progress = progress;
             _formControls = formControls;
         }
