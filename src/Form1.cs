@@ -273,50 +273,58 @@ namespace Dalveria.LogClientApp
                             var downloadDestinationFolder = destinationFolderTxt.Text;
                             var downloadFileName = item.FileName;
 
-                            using (var hClient = new HttpClient())
+                            try
                             {
-                                using (var response = hClient.GetAsync(downloadUrl, HttpCompletionOption.ResponseHeadersRead).Result)
+                                using (var hClient = new HttpClient())
                                 {
-                                    response.EnsureSuccessStatusCode();
-
-                                    using (var contentStream = await response.Content.ReadAsStreamAsync())
+                                    using (var response = await hClient.GetAsync(downloadUrl, HttpCompletionOption.ResponseHeadersRead))
                                     {
-                                        using (var fileStream = new FileStream(Path.Combine(downloadDestinationFolder, downloadFileName), System.IO.FileMode.Create, System.IO.FileAccess.Write, FileShare.None, 16384, true))
+                                        response.EnsureSuccessStatusCode();
+
+                                        using (var contentStream = await response.Content.ReadAsStreamAsync())
                                         {
-
-                                            long totalRead = 0;
-                                            long totalReads = 0;
-                                            var buffer = new byte[1024 * 16];
-                                            var isMoreToRead = true;
-
-                                            do
+                                            using (var fileStream = new FileStream(Path.Combine(downloadDestinationFolder, downloadFileName), System.IO.FileMode.Create, System.IO.FileAccess.Write, FileShare.None, 16384, true))
                                             {
-                                                var read = await contentStream.ReadAsync(buffer, 0, buffer.Length);
 
-                                                if (read == 0)
+                                                long totalRead = 0;
+                                                long totalReads = 0;
+                                                var buffer = new byte[1024 * 16];
+                                                var isMoreToRead = true;
+
+                                                do
                                                 {
-                                                    isMoreToRead = false;
-                                                }
-                                                else
-                                                {
-                                                    await fileStream.WriteAsync(buffer, 0, read);
+                                                    var read = await contentStream.ReadAsync(buffer, 0, buffer.Length);
 
-                                                    totalRead += read;
-                                                    totalReads += 1;
-                                                    int percentage = Convert.ToInt32((Convert.ToDouble(totalRead) / Convert.ToDouble(item.Size)) * 100);
-                                                    _progress.Report(percentage);
-                                                    progressresult.Text = "Dosyalar indiriliyor...";
+                                                    if (read == 0)
+                                                    {
+                                                        isMoreToRead = false;
+                                                    }
+                                                    else
+                                                    {
+                                                        await fileStream.WriteAsync(buffer, 0, read);
 
-                                                }
-                                            } while (isMoreToRead);
+                                                        totalRead += read;
+                                                        totalReads += 1;
+                                                        int percentage = Convert.ToInt32((Convert.ToDouble(totalRead) / Convert.ToDouble(item.Size)) * 100);
+                                                        _progress.Report(percentage);
+                                                        progressresult.Text = "Dosyalar indiriliyor...";
+
+                                                    }
+                                                } while (isMoreToRead);
 
 
+                                            }
                                         }
                                     }
                                 }
-                            }
 
-                            downloadedFiles.Add(item);
+                                downloadedFiles.Add(item);
+                            }
+                            catch (Exception ex)
+                            {
+                                retVal.IsSuccessful = false;
+                                MessageBox.Show(ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
                         else
                         {
@@ -364,6 +372,7 @@ namespace Dalveria.LogClientApp
                                 var exportServiceV1 = new ExportServiceV1(filePath, privateKey, exportPath, exportType, progress, exportService);
                                 res = await exportServiceV1.BeginExport(progress);
                             }
+                            retVal = res;
                             if (!res.IsSuccessful)
                             {
                                 progressBar1.Visible = true;
@@ -372,6 +381,9 @@ namespace Dalveria.LogClientApp
                                 progressBar1.Visible = true;
                                 progressBar1.Value = 0;
                                 MessageBox.Show(res.Description + " İşleme devam edilemiyor. Lütfen doğru anahtarı seçtiğinizden emin olunuz.", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                extractnowBtn.Enabled = true;
+                                privateKeySrcBtn.Enabled = true;
+                                destinationFolderBtn.Enabled = true;
                                 break;
                             }
 

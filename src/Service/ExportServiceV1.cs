@@ -87,6 +87,7 @@ namespace Dalveria.LogClientApp.Service
 
                                 if (dialogResult != System.Windows.Forms.DialogResult.Yes)
                                 {
+                                    retVal = decyrptResult;
                                     break;
                                 }
                             }

@@ -65,10 +65,8 @@ namespace LogService
                     case "files/getdownloadlink":
                         var request = JsonConvert.DeserializeObject<FileDownloadRequest>(body);
                         var file = string.Join("/", "bucket", request.BucketYear, request.ProductNameOnBucket, request.FileName);
-                        if (File.Exists(Path.Combine(_data, file)))
-                            Reply(context, 200, true, context.Request.Url.GetLeftPart(UriPartial.Authority) + "/" + Uri.EscapeUriString(file));
-                        else
-                            Reply(context, 200, false, null, "Dosya bulunamadı: " + request.FileName);
+                        // like a bucket's signed link: handed out without a lookup; a missing file answers 404 when fetched
+                        Reply(context, 200, true, context.Request.Url.GetLeftPart(UriPartial.Authority) + "/" + Uri.EscapeUriString(file));
                         break;
                     default:
                         Reply(context, 404, false, null, "Bilinmeyen adres: " + path);

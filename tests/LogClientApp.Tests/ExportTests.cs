@@ -1,13 +1,10 @@
 using System.Net.Http;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 using Dalveria.LogClientApp.Enums;
 using Dalveria.LogClientApp.LocalObject;
 using Dalveria.LogClientApp.LocalObject.Request;
 using Dalveria.LogClientApp.Service;
 using NUnit.Framework;
-using Org.BouncyCastle.OpenSsl;
-using Org.BouncyCastle.Security;
 using static Dalveria.LogClientApp.Tests.LogServiceSetup;
 
 namespace Dalveria.LogClientApp.Tests
@@ -18,7 +15,7 @@ namespace Dalveria.LogClientApp.Tests
         private string output;
 
         [SetUp]
-        public void NewOutputFolder() => output = Directory.CreateDirectory(Path.Combine(Data, "out-" + Guid.NewGuid().ToString("N"))).FullName;
+        public void NewOutputFolder() => output = NewFolder();
 
         private FormControls Controls() => new FormControls
         {
@@ -45,10 +42,7 @@ namespace Dalveria.LogClientApp.Tests
         public void V2Part_WithAnotherPrivateKey_FailsAndWritesNothing()
         {
             Seal("FW01", "20261106", ("app.log", "secret\n"));
-            var otherKey = Path.Combine(output, "other.pem");
-            using (var writer = new StreamWriter(otherKey))
-                new PemWriter(writer).WriteObject(DotNetUtilities.GetRsaKeyPair(new RSACryptoServiceProvider(2048)).Private);
-            var result = ExportV2("1_FW01_20261106.txt.zst.enc", otherKey);
+            var result = ExportV2("1_FW01_20261106.txt.zst.enc", OtherKey(output));
             Assert.That(result.IsSuccessful, Is.False);
             Assert.That(result.Description, Is.Not.Empty);
             Assert.That(File.Exists(Path.Combine(output, "FW01_20261106.txt")), Is.False);
@@ -64,6 +58,18 @@ namespace Dalveria.LogClientApp.Tests
             Assert.That(File.Exists(Path.Combine(output, "FW01_20261107.sign")), Is.True);
             Assert.That(File.ReadAllText(Path.Combine(output, "app.log")), Is.EqualTo("v1 app\n"));
             Assert.That(File.ReadAllText(Path.Combine(output, "sys.log")), Is.EqualTo("v1 sys\n"));
+        }
+
+        [Test]
+        public void V1Package_WithAnotherPrivateKey_StopsFailedWhenTheUserWillNotGoOn()
+        {
+            Seal("FW01", "20261109", ("app.log", "v1 app\n"), ("sys.log", "v1 sys\n"));
+            var export = new ExportServiceV1(Path.Combine(Bucket("FW01"), "FW01_20261109.zip"), OtherKey(output), output, ExportType.TXT, progress, Controls());
+            Task<CryptoService.Object.RetVal> task = null;
+            var captions = Answering(() => task = export.BeginExport(progress), _ => task.IsCompleted);
+            Assert.That(captions, Is.EqualTo(new[] { "Özel anahtar hatalı" }));
+            Assert.That(task.Result.IsSuccessful, Is.False);
+            Assert.That(task.Result.Description, Is.Not.Empty);
         }
 
         [Test]

@@ -95,6 +95,41 @@ namespace Dalveria.LogClientApp.Tests
             return returnmsg.Text;
         }
 
+        /// <summary>Signs in, finds the day's files of the device and extracts them with the key into the folder;
+        /// gives the captions of the message boxes, once the one that ends the extraction is answered.</summary>
+        private static List<string> Extract(string device, DateTime day, string key, string folder, string last, Action afterSearch = null)
+        {
+            using (var form = SignedIn())
+            {
+                Find<ComboBox>(form, "devices").SelectedItem = Find<ComboBox>(form, "devices").Items.Cast<string>().Single(item => item.StartsWith(device + "-"));
+                Search(form, day);
+                afterSearch?.Invoke();
+                Find<TextBox>(form, "privateKeySrcTxt").Text = key;
+                Find<TextBox>(form, "destinationFolderTxt").Text = folder;
+                var extract = Find<Button>(form, "extractnowBtn");
+                return Answering(extract.PerformClick, captions => captions.Contains(last) && extract.Enabled);
+            }
+        }
+
+        [Test]
+        public void Extract_DecryptsTheDaysFilesAndTellsOfOneThatCannotBeDownloaded()
+        {
+            Seal("FW-02", "20261110", ("app.log", "part one\n"), ("sys.log", "part two\n"));
+            var output = NewFolder();
+            var captions = Extract("FW-02", new DateTime(2026, 11, 10), KeyFile, output, "Tüm işlemler tamamlandı",
+                () => File.Delete(Path.Combine(Bucket("FW-02"), "FW-02_20261110.zip")));
+            Assert.That(captions, Is.EqualTo(new[] { "Hata", "Tüm işlemler tamamlandı" }));
+            Assert.That(File.ReadAllText(Path.Combine(output, "FW-02_20261110.txt")), Is.EqualTo("part one\npart two\n"));
+        }
+
+        [Test]
+        public void Extract_WithAnotherPrivateKey_ShowsTheErrorAndNoSuccess()
+        {
+            Seal("FW01", "20261111", ("app.log", "secret\n"));
+            var output = NewFolder();
+            Assert.That(Extract("FW01", new DateTime(2026, 11, 11), OtherKey(output), output, "Hata"), Is.EqualTo(new[] { "Hata" }));
+        }
+
         /// <summary>Clicks the button, then answers the dialog that it opens as a user would, and accepts it.</summary>
         private static void ClickAndAnswer(Form1 form, string button, Action<Form> answer)
         {

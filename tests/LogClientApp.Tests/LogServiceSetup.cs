@@ -1,8 +1,11 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using LogService;
 using NUnit.Framework;
+using Org.BouncyCastle.OpenSsl;
+using Org.BouncyCastle.Security;
 
 namespace Dalveria.LogClientApp.Tests
 {
@@ -39,6 +42,17 @@ namespace Dalveria.LogClientApp.Tests
 
         internal static string KeyFile => Path.Combine(Data, "device.pem");
 
+        internal static string NewFolder() => Directory.CreateDirectory(Path.Combine(Data, "out-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        /// <summary>Writes another RSA private key, not the devices' one, into the folder.</summary>
+        internal static string OtherKey(string folder)
+        {
+            var key = Path.Combine(folder, "other.pem");
+            using (var writer = new StreamWriter(key))
+                new PemWriter(writer).WriteObject(DotNetUtilities.GetRsaKeyPair(new RSACryptoServiceProvider(2048)).Private);
+            return key;
+        }
+
         internal static string Bucket(string device) => Path.Combine(Data, "bucket", "2026", device);
 
         /// <summary>The device writes these logs of that day into the bucket.</summary>
@@ -60,6 +74,29 @@ namespace Dalveria.LogClientApp.Tests
                 Thread.Sleep(10);
             }
             Assert.That(done(), Is.True, "timed out");
+        }
+
+        /// <summary>Runs act and answers each message box that it opens, "No" where it asks, else OK, until done()
+        /// holds; gives the captions of the boxes in order.</summary>
+        internal static List<string> Answering(Action act, Func<List<string>, bool> done)
+        {
+            var captions = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal);
+                    if (box == null)
+                        return;
+                    captions.Add(box.Text);
+                    var buttons = box.Controls.OfType<Button>();
+                    (buttons.FirstOrDefault(button => button.Text == "No") ?? buttons.First()).PerformClick();
+                };
+                timer.Start();
+                act();
+                Pump(() => done(captions));
+            }
+            return captions;
         }
 
         internal static T Await<T>(Task<T> task)
