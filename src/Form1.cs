@@ -392,7 +392,7 @@ namespace Dalveria.LogClientApp
                     if (retVal.IsSuccessful)
                     {
                         progressresult.Text = "Tüm işlemler tamamlandı.";
-                        _progress.Report(100);
+                        _progress?.Report(100);
                         dialogResult = MessageBox.Show("Çıkarma işlemleri başarıyla tamamlandı.", "Tüm işlemler tamamlandı", MessageBoxButtons.OK);
                         if (dialogResult == DialogResult.OK)
                         {

@@ -82,6 +82,9 @@ namespace Dalveria.LogClientApp.Tests
                 Assert.That(Search(form, new DateTime(2026, 11, 2)), Is.EqualTo(Math.Round(size / 1024.0, 2) + " KB Boyutunda dosya bulundu"));
                 Assert.That(Find<Button>(form, "extractnowBtn").Visible, Is.True);
                 Assert.That(Search(form, new DateTime(2026, 11, 4)), Is.EqualTo("Bu güne ait log dosyası bulunamadı. Lütfen yeni bir tarih seçiniz."));
+                Find<TextBox>(form, "privateKeySrcTxt").Text = KeyFile;
+                Find<TextBox>(form, "destinationFolderTxt").Text = NewFolder();
+                Assert.That(Answering(Find<Button>(form, "extractnowBtn").PerformClick, captions => captions.Count > 0), Is.EqualTo(new[] { "Tüm işlemler tamamlandı" }), "the button stays; with no files it has nothing to do");
             }
         }
 
