@@ -103,27 +103,26 @@ namespace Dalveria.LogClientApp
                 Properties.Settings.Default.username = username.Text;
                 Properties.Settings.Default.password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password.Text), null, DataProtectionScope.CurrentUser));
                 Settings.Default.Save();
-                var x = new Account();
-                x.Username = Username;
-                x.Password = Password;
-                x.ReCaptchaV2 = false;
-                x.CaptchaMessageResponse = "";
+                var account = new Account();
+                account.Username = Username;
+                account.Password = Password;
+                account.ReCaptchaV2 = false;
+                account.CaptchaMessageResponse = "";
 
                 var httpService = new HttpService(GlobalVars.GetWebApiUrl(), Username, Password, 0, whiteLabel);
                 var pcolumns = new List<string> { "NAME", "BRAND", "DESCRIPTION" };
-                var pfilterorder = Dalveria.LogClientApp.LocalObject.Utils.PageFilterOrder.SetPFO(new DatatablePlugin { Query = { IsActive = ((bool?)true).ToString() }, Pagination = { Page = 1, PerPage = 100 } }, pcolumns, null);
+                var pfilterorder = PageFilterOrder.SetPFO(new DatatablePlugin { Query = { IsActive = true.ToString() }, Pagination = { Page = 1, PerPage = 100 } }, pcolumns, null);
                 retVal = await httpService.PostData("product/filter", JObject.FromObject(pfilterorder));
                 if (retVal.IsSuccessful)
                 {
                     loadingpic.Visible = false;
                     verifyresult.Visible = true;
                     verifyresult.Text = "Kullanıcı doğrulandı. Lütfen cihaz seçiniz.";
-                    var y = JsonConvert.DeserializeObject<LocalObject.Product>((retVal.IsSuccessful ? retVal.Object.ToString() : string.Empty, "application/json").Item1);
-                    ProductList = y;
+                    ProductList = JsonConvert.DeserializeObject<LocalObject.Product>(retVal.Object.ToString());
                     devices.Items.Clear();
-                    foreach (var c in y.data)
+                    foreach (var product in ProductList.data)
                     {
-                        devices.Items.Add(c.NAME + "-" + c.DESCRIPTION);
+                        devices.Items.Add(product.NAME + "-" + product.DESCRIPTION);
                     }
                     checkLogFile.Visible = true;
                 }
@@ -149,21 +148,19 @@ namespace Dalveria.LogClientApp
             loadingpic2.Visible = true;
             if (devices.Text != "")
             {
-                string prodip = devices.Text;
-                var date = datepicker.Value.ToString("yyyy.MM.dd");
-                date = date.Replace(".", "");
+                string selectedDevice = devices.Text;
+                var date = datepicker.Value.ToString("yyyyMMdd");
                 var year = datepicker.Value.Year;
-                var baseReqObject = new PData();
-                baseReqObject = ProductList.data.Where(x => x.NAME + "-" + x.DESCRIPTION == prodip).First();
+                var baseReqObject = ProductList.data.Where(x => x.NAME + "-" + x.DESCRIPTION == selectedDevice).First();
                 baseReqObject.BucketYear = year;
                 var httpService = new HttpService(GlobalVars.GetWebApiUrl(), Username, Password, 0, whiteLabel);
                 retVal = await httpService.PostData("files/getfilelist", baseReqObject);
                 if (retVal.IsSuccessful)
                 {
-                    var filecount = JsonConvert.DeserializeObject<List<Files>>(retVal.Object.ToString());
+                    var fileList = JsonConvert.DeserializeObject<List<Files>>(retVal.Object.ToString());
                     LogFiles = new List<Files>();
                     long size = 0;
-                    foreach (var x in filecount)
+                    foreach (var x in fileList)
                     {
                         string filedate = x.FileName.Split("_").Last();
                         if (filedate.Contains("."))
@@ -218,16 +215,13 @@ namespace Dalveria.LogClientApp
                     {
                         Directory.CreateDirectory(destinationFolderTxt.Text);
                     }
-                    List<LocalObject.Files> downloadedFiles = new List<LocalObject.Files>();
+                    List<Files> downloadedFiles = new List<Files>();
                     foreach (var item in LogFiles)
                     {
                         if (!IsInsideFolder(destinationFolderTxt.Text, Path.Combine(destinationFolderTxt.Text, item.FileName)))
                         {
                             continue;
                         }
-                        var fullname = Username;
-                        var username = Username;
-                        var companyid = 1;
                         var bucketProduct = item.FileName.Split("_").First().Replace(".", "");
                         if (item.FileName.Contains(".txt.zst.enc"))
                         {
@@ -247,19 +241,19 @@ namespace Dalveria.LogClientApp
                             productOnDb = item.FileName.Split("_")[1];
                         }
                         var folderYear = Convert.ToInt32(item.FileName.Split('_').LastOrDefault().Trim().Substring(0, 4));
-                        var m = new FileDownloadRequest
+                        var downloadRequest = new FileDownloadRequest
                         {
-                            CompanyId = companyid,
+                            CompanyId = 1,
                             FileName = item.FileName,
-                            FullName = fullname,
-                            Username = username,
+                            FullName = Username,
+                            Username = Username,
                             App = "LogClient",
                             ProductNameOnBucket = bucketProduct,
                             ProductNameOnDb = productOnDb,
                             BucketYear = folderYear
                         };
                         var httpService = new HttpService(GlobalVars.GetWebApiUrl(), Username, Password, 0, whiteLabel);
-                        retVal = await httpService.PostData("files/getdownloadlink", m);
+                        retVal = await httpService.PostData("files/getdownloadlink", downloadRequest);
                         if (retVal.IsSuccessful)
                         {
                             progressBar1.Visible = true;
@@ -287,7 +281,6 @@ namespace Dalveria.LogClientApp
                                             {
 
                                                 long totalRead = 0;
-                                                long totalReads = 0;
                                                 var buffer = new byte[1024 * 16];
                                                 var isMoreToRead = true;
 
@@ -304,7 +297,6 @@ namespace Dalveria.LogClientApp
                                                         await fileStream.WriteAsync(buffer, 0, read);
 
                                                         totalRead += read;
-                                                        totalReads += 1;
                                                         int percentage = Convert.ToInt32((Convert.ToDouble(totalRead) / Convert.ToDouble(item.Size)) * 100);
                                                         _progress.Report(percentage);
                                                         progressresult.Text = "Dosyalar indiriliyor...";
@@ -351,7 +343,7 @@ namespace Dalveria.LogClientApp
                         extractnowBtn.Enabled = false;
                         privateKeySrcBtn.Enabled = false;
                         destinationFolderBtn.Enabled = false;
-                        var exportService = new FormControls
+                        var formControls = new FormControls
                         {
                             StatusTextLabel = statustext,
                             ExtractButton = extractnowBtn,
@@ -364,20 +356,17 @@ namespace Dalveria.LogClientApp
                         {
                             if (x.FileName.Contains(".txt.zst.enc"))
                             {
-                                var exportServiceV2 = new ExportServiceV2(filePath, privateKey, exportPath, exportType, progress, exportService);
+                                var exportServiceV2 = new ExportServiceV2(filePath, privateKey, exportPath, exportType, progress, formControls);
                                 res = await exportServiceV2.BeginExport(progress);
                             }
                             else
                             {
-                                var exportServiceV1 = new ExportServiceV1(filePath, privateKey, exportPath, exportType, progress, exportService);
+                                var exportServiceV1 = new ExportServiceV1(filePath, privateKey, exportPath, exportType, progress, formControls);
                                 res = await exportServiceV1.BeginExport(progress);
                             }
                             retVal = res;
                             if (!res.IsSuccessful)
                             {
-                                progressBar1.Visible = true;
-                                progressBar1.Value = 0;
-                                progress = new Progress<int>(percent => { progressBar1.Value = percent; });
                                 progressBar1.Visible = true;
                                 progressBar1.Value = 0;
                                 MessageBox.Show(res.Description + " İşleme devam edilemiyor. Lütfen doğru anahtarı seçtiğinizden emin olunuz.", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
