@@ -33,8 +33,7 @@ namespace Dalveria.LogClientApp.Service
 
         public async Task<RetVal> BeginExport(IProgress<int> progress)
         {
-            RetVal retVal = new RetVal();
-            retVal = await ExtractStore();
+            RetVal retVal = await ExtractStore();
             if (retVal.IsSuccessful)
             {
                 var tempFolder = retVal.Object.ToString();
@@ -58,13 +57,13 @@ namespace Dalveria.LogClientApp.Service
                             counter++;
                             CryptoHelper cryptoHelper = new CryptoHelper(string.Empty, privateKey);
 
-                            var decyrptResult = cryptoHelper.DecryptFile(tempFolder, Path.GetFileNameWithoutExtension(extractedItem), tempFolder, Path.GetFileNameWithoutExtension(extractedItem), ".enc", ".zip");
+                            var decryptResult = cryptoHelper.DecryptFile(tempFolder, Path.GetFileNameWithoutExtension(extractedItem), tempFolder, Path.GetFileNameWithoutExtension(extractedItem), ".enc", ".zip");
 
-                            if (decyrptResult.IsSuccessful)
+                            if (decryptResult.IsSuccessful)
                             {
                                 File.Delete(extractedItem);
 
-                                string tempFile = decyrptResult.Object.ToString();
+                                string tempFile = decryptResult.Object.ToString();
 
 
                                 retVal = await ExtractZipFile(tempFile, string.Empty, tempFolder);
@@ -77,7 +76,7 @@ namespace Dalveria.LogClientApp.Service
 
 
 
-                                    File.Delete(decyrptResult.Object.ToString());
+                                    File.Delete(decryptResult.Object.ToString());
 
                                 }
                             }
@@ -87,14 +86,14 @@ namespace Dalveria.LogClientApp.Service
 
                                 if (dialogResult != System.Windows.Forms.DialogResult.Yes)
                                 {
-                                    retVal = decyrptResult;
+                                    retVal = decryptResult;
                                     break;
                                 }
                             }
                             _formControls.ProgressResult.Text = "Şifre Çözülüyor : " + Path.GetFileName(extractedItem);
 
                             var percent = (counter * 100) / totalFileCount;
-                            _progress.Report(Convert.ToInt32(percent));
+                            _progress.Report(percent);
 
                         }
                     }

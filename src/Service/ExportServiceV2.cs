@@ -34,8 +34,7 @@ namespace Dalveria.LogClientApp.Service
 
         public async Task<RetVal> BeginExport(IProgress<int> progress)
         {
-            RetVal retVal = new RetVal();
-            retVal = await GetPrivateKeyString();
+            RetVal retVal = await GetPrivateKeyString();
             if (retVal.IsSuccessful)
             {
                 try
@@ -57,20 +56,20 @@ namespace Dalveria.LogClientApp.Service
 
                         int keyLength = BitConverter.ToInt32(encKeyLengthBytes, 0);
                         int ivLength = BitConverter.ToInt32(encIVLengthBytes, 0);
-                        int lengthHelper = keyLength + ivLength + 8;
-                        byte[] key1 = new byte[keyLength];
-                        byte[] iv1 = new byte[ivLength];
+                        int headerLength = keyLength + ivLength + 8;
+                        byte[] encryptedKey = new byte[keyLength];
+                        byte[] iv = new byte[ivLength];
                         fileReadStream.Seek(8, SeekOrigin.Begin);
-                        fileReadStream.Read(key1, 0, keyLength);
+                        fileReadStream.Read(encryptedKey, 0, keyLength);
                         fileReadStream.Seek(8 + keyLength, SeekOrigin.Begin);
-                        fileReadStream.Read(iv1, 0, ivLength);
+                        fileReadStream.Read(iv, 0, ivLength);
 
-                        byte[] key = cryptoHelper._privateKey.Decrypt(key1, false);
+                        byte[] key = cryptoHelper._privateKey.Decrypt(encryptedKey, false);
 
-                        var transform1 = aes.CreateDecryptor(key, iv1);
+                        var decryptor = aes.CreateDecryptor(key, iv);
 
-                        fileReadStream.Seek(lengthHelper, SeekOrigin.Begin);
-                        using (CryptoStream crypto = new CryptoStream(fileReadStream, transform1, CryptoStreamMode.Read))
+                        fileReadStream.Seek(headerLength, SeekOrigin.Begin);
+                        using (CryptoStream crypto = new CryptoStream(fileReadStream, decryptor, CryptoStreamMode.Read))
                         {
 
                             using (ZstandardStream deCompressStream = new ZstandardStream(crypto, CompressionMode.Decompress))
