@@ -6,8 +6,8 @@ namespace Dalveria.LogClientApp.LocalObject
     public class RetVal
     {
         public RetVal() { }
-        public RetVal(bool isSuccessfull) { this.IsSuccessful = isSuccessfull; }
-        public RetVal(bool isSuccessfull, string message) { this.IsSuccessful = isSuccessfull; this.Message = message; }
+        public RetVal(bool isSuccessful) { this.IsSuccessful = isSuccessful; }
+        public RetVal(bool isSuccessful, string message) { this.IsSuccessful = isSuccessful; this.Message = message; }
 
         public int Id { get; set; }
         public string Hash { get; set; }
